@@ -71,12 +71,12 @@ namespace Lorlarex.EInvoicing.CII
         public TextType LineOne { get; set; }
         public TextType LineTwo { get; set; }
         public TextType LineThree { get; set; }
+        public TextType LineFour { get; set; }
+        public TextType LineFive { get; set; }
         public TextType CityName { get; set; }
         public CodeType CountryID { get; set; }
         [XmlElement]
         public TextType[] CountrySubDivisionName { get; set; }
-        public TextType LineFour { get; set; }
-        public TextType LineFive { get; set; }
     }
 
     public class TaxRegistrationType
