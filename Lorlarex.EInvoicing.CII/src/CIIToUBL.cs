@@ -250,7 +250,7 @@ namespace Lorlarex.EInvoicing.CII
         public static InvoiceType ToUBL(this CrossIndustryInvoiceType cii)
         {
             // The due date comes only from the first payment terms entry.
-            var ubl = new InvoiceType()
+            return new InvoiceType()
             {
                 ID = new IdentifierType { Value = cii?.ExchangedDocument?.ID?.Value },
                 CustomizationID = "urn:cen.eu:en16931:2017#compliant#urn:fdc:peppol.eu:2017:poacc:billing:3.0",
@@ -332,8 +332,6 @@ namespace Lorlarex.EInvoicing.CII
                     new XmlQualifiedName("cac", "urn:oasis:names:specification:ubl:schema:xsd:CommonAggregateComponents-2"),
                 })
             };
-
-            return ubl;
         }
     }
 }
